@@ -42,7 +42,8 @@ namespace XInterface
         public byte _pulse_type;						// Pulse Type					8
 
         /// <summary>
-        /// Frequencies are stored as integers in thousandths, so 1234.5678 is stored as 1234568.
+        /// RF frequencies are stored as integers in thousandths, so 1234.5678 is stored as 1234568;
+        /// the mid frequency codes are stored as they are.
         /// Convert.ToUInt32 rounds to the nearest integer and throws OverflowException for negative
         /// values or values that are too large.
         /// </summary>
@@ -59,9 +60,9 @@ namespace XInterface
             _rf_cen_freq = Convert.ToUInt32(data.CenterFreq * 1000);
             _rf_max_freq = Convert.ToUInt32(data.MaxFreq * 1000);
             _rf_min_freq = Convert.ToUInt32(data.MinFreq * 1000);
-            _cen_freq = Convert.ToUInt32(data.MidCenterFreq * 1000);
-            _max_freq = Convert.ToUInt32(data.MidMaxFreq * 1000);
-            _min_freq = Convert.ToUInt32(data.MidMinFreq * 1000);
+            _cen_freq = Convert.ToUInt32(data.MidCenterFreq);
+            _max_freq = Convert.ToUInt32(data.MidMaxFreq);
+            _min_freq = Convert.ToUInt32(data.MidMinFreq);
             _fm_rate = Convert.ToSingle(data.Slope);
             _power = Convert.ToSingle(data.Amplitude);
             _amp = Convert.ToUInt32(data.Level);

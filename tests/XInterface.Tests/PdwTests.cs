@@ -63,6 +63,9 @@ namespace XInterface.Tests
             Assert.Equal(1234.568, back.CenterFreq, 3);
             Assert.Equal(1200.25, back.MinFreq, 3);
             Assert.Equal(1300.75, back.MaxFreq, 3);
+            Assert.Equal(500u, back.MidCenterFreq);
+            Assert.Equal(400u, back.MidMinFreq);
+            Assert.Equal(600u, back.MidMaxFreq);
             Assert.Equal(1.5, back.Slope);
             Assert.True(back.Quality);
             Assert.Equal(1000u, back.Level);
