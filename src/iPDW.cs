@@ -60,13 +60,13 @@ namespace XInterface
             _rf_cen_freq = Convert.ToUInt32(data.CenterFreq * 1000);
             _rf_max_freq = Convert.ToUInt32(data.MaxFreq * 1000);
             _rf_min_freq = Convert.ToUInt32(data.MinFreq * 1000);
-            _cen_freq = Convert.ToUInt32(data.MidCenterFreq);
-            _max_freq = Convert.ToUInt32(data.MidMaxFreq);
-            _min_freq = Convert.ToUInt32(data.MidMinFreq);
+            _cen_freq = data.MidCenterFreq;
+            _max_freq = data.MidMaxFreq;
+            _min_freq = data.MidMinFreq;
             _fm_rate = Convert.ToSingle(data.Slope);
             _power = Convert.ToSingle(data.Amplitude);
-            _amp = Convert.ToUInt32(data.Level);
-            _toa = Convert.ToUInt64(data.TOA);
+            _amp = data.Level;
+            _toa = data.TOA;
             _psk_encoding = data.PSKForm;
             // This is overwritten further down by data.Offset.
             _dat_offset = 0;
@@ -88,7 +88,7 @@ namespace XInterface
         /// Stores a bool as a byte: 1 for true, 0 for false.
         /// </summary>
         static byte ConvBoolean(bool bin)
-        { return bin ? System.Convert.ToByte(1) : System.Convert.ToByte(0); }
+        { return (byte)(bin ? 1 : 0); }
         /// <summary>
         /// Rebuilds an iPDW from the stored record. The RF frequencies are divided by 1000 again,
         /// but the mid frequencies are copied as they are.
@@ -113,7 +113,7 @@ namespace XInterface
             pdw.MidMinFreq = _min_freq;
             pdw.MidMaxFreq = _max_freq;
             pdw.Slope = _fm_rate;
-            pdw.Quality = _quality != 0 ? true : false;
+            pdw.Quality = _quality != 0;
             // A record with zero amplitude gets -130 as its power instead of the stored value.
             if (_amp != 0)
             {
@@ -127,14 +127,14 @@ namespace XInterface
             pdw.Level = _amp;
             pdw.TOA = _toa;
             pdw.PSKForm = _psk_encoding;
-            pdw.IsBPSK = _bpsk != 0 ? true : false;
-            pdw.IsQPSK = _qpsk != 0 ? true : false;
-            pdw.IsMPSK = _mpsk != 0 ? true : false;
-            pdw.IsPSK = _psk != 0 ? true : false;
-            pdw.LFMDirection = _fm_direction != 0 ? true : false;
-            pdw.IsLFM = _lfm != 0 ? true : false;
-            pdw.IsNotLFM = _n_lfm != 0 ? true : false;
-            pdw.IsCW = _cw != 0 ? true : false;
+            pdw.IsBPSK = _bpsk != 0;
+            pdw.IsQPSK = _qpsk != 0;
+            pdw.IsMPSK = _mpsk != 0;
+            pdw.IsPSK = _psk != 0;
+            pdw.LFMDirection = _fm_direction != 0;
+            pdw.IsLFM = _lfm != 0;
+            pdw.IsNotLFM = _n_lfm != 0;
+            pdw.IsCW = _cw != 0;
             pdw.PulseType = _pulse_type;
             pdw.Offset = _dat_offset;
             return pdw;
