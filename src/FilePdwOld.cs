@@ -115,12 +115,12 @@ namespace XInterface
             // For example, a width of 10 gives 133.0.
             return 13.3f * bin;//等价于  bin *  1024 * 13.3 /1024
         }
-        private static UInt64  getToa(UInt32 highToa_, UInt32 lowToa_)
+        private static UInt64  getToa(UInt32 highToa, UInt32 lowToa)
         {
 
             // The shift cannot overflow because each half has 32 bits. The product is computed in
             // double and the cast truncates it; high 0 and low 100 give 1330.
-            return (UInt64)((((UInt64)highToa_ << 32) + lowToa_) * 13.3);
+            return (UInt64)((((UInt64)highToa << 32) + lowToa) * 13.3);
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace XInterface
 
             // The offset runs from 600 up to just under 1200, since 65535 * 37.5 / 4096 is about
             // 600. For example, index 0 with code 0 gives 2825 - 600 = 2225.
-            return cent_fq[n_index] * 1000 + sign_cent[n_index] * (float)((float)freq_code * 37.5 / 4096 + 600);
+            return cent_fq[n_index] * 1000 + sign_cent[n_index] * (float)(freq_code * 37.5 / 4096 + 600);
         }
     }
 }

@@ -68,8 +68,6 @@ namespace XInterface
             _amp = data.Level;
             _toa = data.TOA;
             _psk_encoding = data.PSKForm;
-            // This is overwritten further down by data.Offset.
-            _dat_offset = 0;
             _pdw_index = data.PdwIndex;
             _rise_time = Convert.ToUInt16(data.RisingTime);
             _quality = ConvBoolean(data.Quality);
@@ -238,7 +236,7 @@ namespace XInterface
             // Only some fields are copied, and everything else keeps its default value.
             // Frequencies are divided by 1000. Convert.ToByte throws if _SignalType is greater
             // than 255.
-            iPDW record =new iPDW()
+            return new iPDW()
             {
                 PulseWidth=_PulseWidth,
                 CenterFreq=_RFCenterFreq/1000d,
@@ -253,7 +251,6 @@ namespace XInterface
                 Slope=_FMRate,
                 PSKWidth=_CodeWidth
             };
-            return record;
         }
     }
 }
